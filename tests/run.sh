@@ -2,7 +2,7 @@
 # Builds FileStringReplacer, runs it under mono on sample files and checks what they hold afterwards.
 set -u
 cd "$(dirname "$0")/.."
-dotnet build -v q src/Sunflower/FileStringReplacer > /dev/null || { echo "0 passed, 1 failed"; exit 1; }
+dotnet build -v q src/Sunflower/FileStringReplacer --nologo || { echo "0 passed, 1 failed"; exit 1; }
 exe=$PWD/src/Sunflower/FileStringReplacer/bin/Debug/net48/FileStringReplacer.exe
 dir=$(mktemp -d)
 trap 'rm -rf "$dir"' EXIT
