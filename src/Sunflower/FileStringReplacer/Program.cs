@@ -35,8 +35,7 @@ namespace FileStringReplacer
 
             try
             {
-                string[] arr = File.ReadAllLines(args[0]);
-                contents.AddRange(arr);
+                contents.AddRange(File.ReadAllLines(args[0]));
             }
             catch(Exception ex)
             {
